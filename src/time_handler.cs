@@ -90,39 +90,37 @@ public class time_handler : MonoBehaviour {
 				}
 				GetComponent<UILabel> ().gradientTop = col;
 				col = GetComponent<UILabel> ().gradientBottom;
-				// The bottom gradient also fades toward color_top, not color_bottom, so both ends
-				// finish as the original top colour.
-				if (col.r < color_top.r) {
+				if (col.r < color_bottom.r) {
 					col.r += 0.5f * Time.deltaTime;
-					if (col.r > color_top.r) {
-						col.r = color_top.r;
+					if (col.r > color_bottom.r) {
+						col.r = color_bottom.r;
 					}
-				} else if (col.r > color_top.r) {
+				} else if (col.r > color_bottom.r) {
 					col.r -= 0.5f * Time.deltaTime;
-					if (col.r < color_top.r) {
-						col.r = color_top.r;
+					if (col.r < color_bottom.r) {
+						col.r = color_bottom.r;
 					}
 				}
-				if (col.g < color_top.g) {
+				if (col.g < color_bottom.g) {
 					col.g += 0.5f * Time.deltaTime;
-					if (col.g > color_top.g) {
-						col.g = color_top.g;
+					if (col.g > color_bottom.g) {
+						col.g = color_bottom.g;
 					}
-				} else if (col.g > color_top.g) {
+				} else if (col.g > color_bottom.g) {
 					col.g -= 0.5f * Time.deltaTime;
-					if (col.g < color_top.g) {
-						col.g = color_top.g;
+					if (col.g < color_bottom.g) {
+						col.g = color_bottom.g;
 					}
 				}
-				if (col.b < color_top.b) {
+				if (col.b < color_bottom.b) {
 					col.b += 0.5f * Time.deltaTime;
-					if (col.b > color_top.b) {
-						col.b = color_top.b;
+					if (col.b > color_bottom.b) {
+						col.b = color_bottom.b;
 					}
-				} else if (col.b > color_top.b) {
+				} else if (col.b > color_bottom.b) {
 					col.b -= 0.5f * Time.deltaTime;
-					if (col.b < color_top.b) {
-						col.b = color_top.b;
+					if (col.b < color_bottom.b) {
+						col.b = color_bottom.b;
 					}
 				}
 				GetComponent<UILabel> ().gradientBottom = col;

@@ -21,4 +21,15 @@ public class hud_tests
         Assert.Equal("4", play.label("time"));
         Assert.InRange(play.find<UILabel>("time").gradientTop.g, 0f, 0.5f);
     }
+
+    [Fact]
+    public void the_time_label_fades_back_to_its_own_top_and_bottom_colours_after_a_flash()
+    {
+        play.start("speed");
+        UILabel label = play.find<UILabel>("time");
+        Color top = label.gradientTop, bottom = label.gradientBottom;
+        play.find<time_handler>("time").addSecond();
+        Host.command("wait 2");
+        Assert.Equal((top, bottom), (label.gradientTop, label.gradientBottom));
+    }
 }
