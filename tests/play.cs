@@ -16,6 +16,9 @@ static class play
         ["brown"] = new Color(0.8f, 0.5f, 0.2f),
     };
 
+    // tile and random_colour name (1, 0.7, 0) orange.
+    public static readonly Color endless_orange = new Color(1f, 0.7f, 0f);
+
     // Fresh prefs, a seeded Random and the scene as the example host builds it. Seed 5 starts a
     // board with a yellow tile in column 1, row 1 and a red one below it in row 3.
     public static void start(string scene, int seed = 5)
