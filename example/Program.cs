@@ -9,7 +9,7 @@ using UnityEngine;
 public static class Host
 {
     // The build order, so that loadedLevel and LoadLevel(int) work.
-    public static readonly string[] levels = { "menu", "speed", "moves", "endless", "hs-speed", "hs-moves", "hs-endless", "mobile" };
+    public static readonly string[] levels = { "menu", "speed", "moves", "endless", "tutorial", "hs-speed", "hs-moves", "hs-endless", "mobile" };
     public const float step = 1f / 60f;
     private static readonly Dictionary<AudioSource, int> heard = new Dictionary<AudioSource, int>();
 
@@ -197,6 +197,9 @@ public static class Host
                 break;
             case "endless":
                 board(typeof(tile), typeof(master), "moves", typeof(moves_handler));
+                break;
+            case "tutorial":
+                board(typeof(tile_t), typeof(tutorial), null, null);
                 break;
             case "hs-speed":
                 results(typeof(score_speed), "fs", "hs", "tt", "mm");
