@@ -137,7 +137,7 @@ namespace UnityEngine
 
     public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
 
     public struct Touch
     {
