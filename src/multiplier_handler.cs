@@ -40,15 +40,14 @@ public class multiplier_handler : MonoBehaviour
             if(font_float < 200f)
             {
                 font_float = 200f;
-                notify = false;
+                notify = GetComponent<UILabel>().gradientTop != color_top || GetComponent<UILabel>().gradientBottom != color_bottom;
             }
 
             GetComponent<UILabel>().fontSize = Mathf.RoundToInt(font_float);
 
             // The colour only starts to fade back once the font is below 400, which is 0.5 seconds
             // in. Each channel then moves 0.5 per second toward the colour the label had at Start,
-            // so a full change of 1 would take 2 seconds. Because notify is cleared when the font
-            // reaches 200, the fade can end before the colour is fully back.
+            // so a full change of 1 takes 2 seconds. notify stays set at 200 until the colour is back.
             if(font_float < 400f)
             {
                 Color color_temp = GetComponent<UILabel>().gradientTop;

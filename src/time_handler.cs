@@ -45,7 +45,7 @@ public class time_handler : MonoBehaviour {
 			font_float -= 200f * Time.deltaTime;
 			if (font_float < 200) {
 				font_float = 200;
-				notify = false;
+				notify = GetComponent<UILabel> ().gradientTop != color_top || GetComponent<UILabel> ().gradientBottom != color_bottom;
 			}
 			GetComponent<UILabel>().fontSize = Mathf.RoundToInt(font_float);
 
